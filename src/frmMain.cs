@@ -1991,6 +1991,15 @@ namespace BelvaLor
 
 
 
+        /// <summary>
+        /// POST 的表单正文（action=callout&callerid=…）与 GET 的查询串走同样的处理
+        /// </summary>
+        private void myHttpServer_PostRequest(myClass.HttpProcessor p, string inputData)
+        {
+            p.http_url = "/?" + inputData;
+            myHttpServer_GetRequest(p);
+        }
+
         #endregion
 
         #region 显示配置App.config
@@ -2531,6 +2540,7 @@ namespace BelvaLor
             this.lstCommandResult.Name = "lstCommandResult";
             this.lstCommandResult.Size = new System.Drawing.Size(594, 232);
             this.lstCommandResult.TabIndex = 53;
+            this.lstCommandResult.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstCommandResult_MouseDoubleClick);
             // 
             // tpDialplan
             // 
@@ -2933,6 +2943,7 @@ namespace BelvaLor
             this.butShowSipList.Size = new System.Drawing.Size(110, 23);
             this.butShowSipList.TabIndex = 35;
             this.butShowSipList.Text = "显示Sip用户列表";
+            this.butShowSipList.Click += new System.EventHandler(this.butShowSipList_Click);
             this.butShowSipList.UseVisualStyleBackColor = true;
             // 
             // butCheckAmiConnectStatus
@@ -2942,6 +2953,7 @@ namespace BelvaLor
             this.butCheckAmiConnectStatus.Size = new System.Drawing.Size(110, 23);
             this.butCheckAmiConnectStatus.TabIndex = 36;
             this.butCheckAmiConnectStatus.Text = "检测连接状态";
+            this.butCheckAmiConnectStatus.Click += new System.EventHandler(this.butCheckAmiConnectStatus_Click);
             this.butCheckAmiConnectStatus.UseVisualStyleBackColor = true;
             // 
             // cboCommandHistory
@@ -3067,6 +3079,7 @@ namespace BelvaLor
             this.lstPythonAstEvent.Name = "lstPythonAstEvent";
             this.lstPythonAstEvent.Size = new System.Drawing.Size(748, 508);
             this.lstPythonAstEvent.TabIndex = 16;
+            this.lstPythonAstEvent.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstPythonAstEvent_MouseDoubleClick);
             // 
             // tabPage6
             // 

@@ -1,0 +1,2 @@
+def py_AstEvent(dbHelper, webSubmit, objEvent):
+    return objEvent.GetType().Name + " " + str(getattr(objEvent, "Channel", ""))
