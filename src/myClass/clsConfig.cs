@@ -33,7 +33,7 @@ namespace myClass
             http_AstEventUrl = clsPubConstant.m_GetAppConfig("http_AstEventUrl");
             py_AstEvents = clsPubConstant.m_GetAppConfig("py_AstEvents");
             IpPbxId = clsPubConstant.m_GetAppConfig("IpPbxId");
-            IsCdrEventLog = clsPubConstant.m_GetAppConfig("IsCdrEventLog") == "true";
+            IsCdrEventLog = bool.Parse(clsPubConstant.m_GetAppConfig("IsCdrEventLog"));
             ResetTime = clsPubConstant.m_GetAppConfig("ResetTime");
         }
     }

@@ -33,7 +33,7 @@ public class StartTests
             app.Boxes();
             app.Call("m_CheckVersionNumber", "BelvaLor V1.0");
             Assert.True(App.Until(() => app.Boxes().Contains("已经有新版本发布")));
-            Assert.Equal("tabVersion", app.Ui(() => app.Get<TabControl>("lstHttpEvent").SelectedTab.Name));
+            Assert.True(App.Until(() => app.Ui(() => app.Get<TabControl>("lstHttpEvent").SelectedTab.Name) == "tabVersion"));
         }
         finally
         {
