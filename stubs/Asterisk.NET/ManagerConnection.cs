@@ -71,7 +71,6 @@ namespace Asterisk.NET.Manager
             NetworkStream _stream = _tcp.GetStream();
             StreamReader _sr = new StreamReader(_stream, new UTF8Encoding(false));
             _sw = new StreamWriter(_stream, new UTF8Encoding(false));
-            _sw.NewLine = "\r\n";
             _sw.AutoFlush = true;
             _sr.ReadLine();                                   //Asterisk Call Manager/1.1
             _blLogoff = true;                                 //登录成功之前断开不发 DisconnectEvent

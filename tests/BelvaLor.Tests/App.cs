@@ -58,7 +58,7 @@ public class App : IDisposable
         }
     }
 
-    static bool Port(int port)
+    public static bool Port(int port)
     {
         try { using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) return true; }
         catch (System.Net.Sockets.SocketException) { return false; }

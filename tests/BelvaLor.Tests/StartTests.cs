@@ -25,7 +25,7 @@ public class StartTests
     public void VersionCheck_NewVersionAnswerOpensVersionTab()
     {
         app.Stub("backend_http.py", "--port", "8081", "--latest", "BelvaLor V2.0");
-        App.Until(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", 8081).Close(); return true; } catch { return false; } });
+        App.Until(() => App.Port(8081));
         string url = myClass.clsConfig.CheckVersionNumberUrl;
         myClass.clsConfig.CheckVersionNumberUrl = url.Replace("8080", "8081");
         try
