@@ -23,12 +23,13 @@ namespace BelvaLor
         }
 
         /// <summary>
-        /// 追加一行进度信息并立即重绘
+        /// 追加一行进度信息并立即重绘（Mono 下须处理窗口消息，欢迎界面才会显示出来）
         /// </summary>
         public void m_WriteMsg(string strMsg)
         {
             this.lblMsg.Text += strMsg;
             this.Refresh();
+            Application.DoEvents();
         }
     }
 }
