@@ -467,17 +467,20 @@ namespace BelvaLor
             if (e.Application == "MixMonitor")
             {
                 int _iPos = e.AppData.IndexOf("wav");
-                string _strRecordFile = e.AppData.Substring(0, _iPos + 3);
+                string _strRecordFile = _iPos < 0 ? e.AppData.Split(',')[0] : e.AppData.Substring(0, _iPos + 3);    //非 wav 格式时取第一个参数
                 _strRecordFile = _strRecordFile.Replace("\"", "");
 
-                if (this._dictRecordFile.ContainsKey(e.UniqueId) == false)
+                lock (this._dictRecordFile)                 //本事件在 AMI 线程上，Cdr 事件和每日复归在界面线程上
                 {
-                    this._dictRecordFile.Add(e.UniqueId, _strRecordFile);
-                }
-                else
-                {
-                    this._dictRecordFile[e.UniqueId] = _strRecordFile;
-                    myClass.clsLogHelper.m_CreateErrorLogTxt("manager_NewExten 赋录音文件时发现_dictRecordFile字典中已有此UniqueId，此时赋新的录音文件", e.UniqueId, _strRecordFile);
+                    if (this._dictRecordFile.ContainsKey(e.UniqueId) == false)
+                    {
+                        this._dictRecordFile.Add(e.UniqueId, _strRecordFile);
+                    }
+                    else
+                    {
+                        this._dictRecordFile[e.UniqueId] = _strRecordFile;
+                        myClass.clsLogHelper.m_CreateErrorLogTxt("manager_NewExten 赋录音文件时发现_dictRecordFile字典中已有此UniqueId，此时赋新的录音文件", e.UniqueId, _strRecordFile);
+                    }
                 }
 
 
@@ -517,7 +520,7 @@ namespace BelvaLor
                     }
                     else
                     {
-                        if (this.lblAmiConnectState.Text == "已断开")
+                        if (_strConnectionType == "ConnectEvent")
                         {
                             this.lblAmiConnectState.Text = "已连接";
                             this.lblAmiConnectState.ForeColor = Color.LimeGreen;
@@ -929,15 +932,18 @@ namespace BelvaLor
         {
 
 
-            foreach (KeyValuePair<string, string> kvp in this._dictRecordFile)
+            lock (this._dictRecordFile)
             {
-                Console.WriteLine("Key = {0}, Value = {1}", kvp.Key, kvp.Value);
-
-                if (e.UniqueId == kvp.Key)
+                foreach (KeyValuePair<string, string> kvp in this._dictRecordFile)
                 {
-                    e.UserField = kvp.Value;
-                    this._dictRecordFile.Remove(kvp.Key);
-                    break;
+                    Console.WriteLine("Key = {0}, Value = {1}", kvp.Key, kvp.Value);
+
+                    if (e.UniqueId == kvp.Key)
+                    {
+                        e.UserField = kvp.Value;
+                        this._dictRecordFile.Remove(kvp.Key);
+                        break;
+                    }
                 }
             }
 
@@ -1713,7 +1719,7 @@ namespace BelvaLor
                 {
                     if (myClass.clsConfig.ResetTime == System.DateTime.Now.ToString("HH:mm"))
                     {
-                        this._dictRecordFile.Clear();
+                        lock (this._dictRecordFile) { this._dictRecordFile.Clear(); }
                         this._strResetDate = System.DateTime.Now.ToString("yyyyMMdd");
                         myClass.clsLogHelper.m_CreateErrorLogTxt("timerDateTime_Tick()",
                             "定时复归清空_dictRecordFile",
@@ -1957,14 +1963,15 @@ namespace BelvaLor
                         try
                         {
                             Asterisk.NET.Manager.Action.HangupAction hangup = new Asterisk.NET.Manager.Action.HangupAction();
-                            hangup.Channel = "/^SIP/" + _dictResult["channel"] + "-.*$/";
+                            hangup.Channel = "/^SIP/" + System.Text.RegularExpressions.Regex.Escape(_dictResult["channel"]) + "-.*$/";   //分机号按字面匹配
                             ManagerResponse manresp = manager.SendAction(hangup);
                             p.outputStream.WriteLine(manresp.ToString());
                             this.lstWebApi.Items.Add(manresp.ToString());
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show("m_Asterisk hangup出错。 " + ex.Message.ToString());
+                            p.outputStream.WriteLine("m_Asterisk hangup出错。 " + ex.Message.ToString());
+                            this.lstWebApi.Items.Add("m_Asterisk hangup出错。 " + ex.Message.ToString());
                         }
                         return;
                     }
@@ -2077,19 +2084,26 @@ namespace BelvaLor
         /// <param name="obj"></param>
         private void m_Thread_CheckVersionNumber(Object obj)
         {
+            try
+            {
+                string _strVersionNumber = this.Text;
+                myClass.clsWebSubmit iWebSubmit = new clsWebSubmit();                                    //申明一个网页提交类的实例对像
+                string strUrl = myClass.clsConfig.CheckVersionNumberUrl;
+                string _strParam = "version_number=" + _strVersionNumber;
+                string _strRet = iWebSubmit.m_PostSubmit(strUrl, _strParam.ToString());             //Post url
+                JObject o = JObject.Parse(_strRet);
+                string _strResult = o["result"].ToString().Trim();
 
 
-            string _strVersionNumber = this.Text;
-            myClass.clsWebSubmit iWebSubmit = new clsWebSubmit();                                    //申明一个网页提交类的实例对像
-            string strUrl = myClass.clsConfig.CheckVersionNumberUrl;
-            string _strParam = "version_number=" + _strVersionNumber;
-            string _strRet = iWebSubmit.m_PostSubmit(strUrl, _strParam.ToString());             //Post url
-            JObject o = JObject.Parse(_strRet);
-            string _strResult = o["result"].ToString().Trim();
-
-
-            CheckVersionNumber_CallBack iCallBack = obj as frmMain.CheckVersionNumber_CallBack;
-            iCallBack(_strResult);
+                CheckVersionNumber_CallBack iCallBack = obj as frmMain.CheckVersionNumber_CallBack;
+                iCallBack(_strResult);
+            }
+            catch (Exception ex)
+            {
+                myClass.clsLogHelper.m_CreateErrorLogTxt("frmMain m_Thread_CheckVersionNumber 检测线上版本时出错！",
+                    "",
+                    ex.Message.ToString());
+            }
         }
 
         delegate void CheckVersionNumber_CallBack(string str);

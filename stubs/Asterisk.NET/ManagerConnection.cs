@@ -75,7 +75,8 @@ namespace Asterisk.NET.Manager
             _sr.ReadLine();                                   //Asterisk Call Manager/1.1
             _blLogoff = true;                                 //登录成功之前断开不发 DisconnectEvent
             _blConnected = true;
-            Thread _thread = new Thread(() => m_ReadPackets(_sr));
+            TcpClient _tcpRead = _tcp;
+            Thread _thread = new Thread(() => m_ReadPackets(_sr, _tcpRead));
             _thread.IsBackground = true;
             _thread.Start();
 
@@ -159,7 +160,7 @@ namespace Asterisk.NET.Manager
         }
 
         /// <summary>读取 AMI 报文：空行结束一个报文；Response: Follows 的输出读到 --END COMMAND-- 为止</summary>
-        void m_ReadPackets(StreamReader sr)
+        void m_ReadPackets(StreamReader sr, TcpClient tcp)
         {
             List<KeyValuePair<string, string>> _packet = new List<KeyValuePair<string, string>>();
             bool _blFollows = false;
@@ -193,8 +194,9 @@ namespace Asterisk.NET.Manager
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
-            bool _blWasConnected = _blConnected;
-            _blConnected = false;
+            bool _blCurrent = tcp == _tcp;                    //被 Logoff 或新的 Login 关掉的旧连接不再改连接状态
+            bool _blWasConnected = _blConnected && _blCurrent;
+            if (_blCurrent) { _blConnected = false; }
             lock (_dictAnswer)
             {
                 Monitor.PulseAll(_dictAnswer);

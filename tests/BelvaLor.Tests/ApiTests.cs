@@ -12,6 +12,7 @@ public class ApiTests
         app.Connect();
         Assert.Matches(@"^Originate successfully queued .+ Success$", app.Http("action=callout&callerid=6022&exten=6042&context=default"));
         Assert.True(app.Has("lstAmiMsg", "Exten:6042,Channel:,Status:1"));
+        Assert.StartsWith("ManagerResponse,Response:Error,Message:No such channel,", app.Http("action=hangup&channel=60.2"));   //分机号按字面匹配
         Assert.StartsWith("ManagerResponse,Response:Success,Message:Channel Hungup,", app.Http("action=hangup&channel=6022", true));
         Assert.Matches(@"^Originate successfully queued .+ Success$", app.Http("action=callout&callerid=6022&exten=6042&context=default", true));
         Assert.StartsWith("ManagerResponse,Response:Success,Message:Channel Hungup,", app.Http("action=hangup&channel=6022"));

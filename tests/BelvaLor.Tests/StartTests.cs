@@ -34,6 +34,10 @@ public class StartTests
             app.Call("m_CheckVersionNumber", "BelvaLor V1.0");
             Assert.True(App.Until(() => app.Boxes().Contains("已经有新版本发布")));
             Assert.True(App.Until(() => app.Ui(() => app.Get<TabControl>("lstHttpEvent").SelectedTab.Name) == "tabVersion"));
+            myClass.clsConfig.CheckVersionNumberUrl = url.Replace("8080", "8081").Replace("CheckVersionNumber", "version.html");    //版本服务器回答错误时只记日志
+            int n = app.ErrorLog().Length;
+            app.Call("m_CheckVersionNumber", "BelvaLor V1.0");
+            Assert.True(App.Until(() => app.ErrorLog().Substring(n).Contains("m_Thread_CheckVersionNumber")));
         }
         finally
         {
