@@ -834,7 +834,7 @@ namespace BelvaLor
         {
             try
             {
-                bool _blIsNewExtTel = false;
+                bool _blIsExistExtTel = false;
                 string _strExtStausNote = strExtStatus;
                 switch (strExtStatus)
                 {
@@ -886,11 +886,11 @@ namespace BelvaLor
                             lvi.SubItems[4].Text = strIpPort;
                         }
                         
-                        _blIsNewExtTel = true;
+                        _blIsExistExtTel = true;
                     }
                 }
 
-                if (_blIsNewExtTel == true)
+                if (_blIsExistExtTel == true)
                 {
                     //我是以动态实时方式在线分机集合，如果收到分机注销状态消息，则将由状态集合ListView中移除它
                     if (_strExtStausNote == "4")
@@ -1821,7 +1821,7 @@ namespace BelvaLor
 
 
             myClass.clsRunPythonScript iPython = new myClass.clsRunPythonScript(this._strInitPython_PythonScript);
-            string strRlt = iPython.m_Run_InitPython();
+            iPython.m_Run_InitPython();
             MessageBox.Show("重新加载Script脚本完成！");
         }
 
